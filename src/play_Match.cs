@@ -45,17 +45,15 @@ public class play_Match : MonoBehaviour
         {
         }
 
-        // team2, team3 and team4 start at 0 and the loop checks before drawing, so 0 is kept
-        // without a draw whenever it clashes with nothing.
-        for (; flag_player_no == team2 || team1 == team2; team2 = UnityEngine.Random.Range(0, 10))
+        for (team2 = UnityEngine.Random.Range(0, 10); flag_player_no == team2 || team1 == team2; team2 = UnityEngine.Random.Range(0, 10))
         {
         }
 
-        for (; flag_player_no == team3 || team3 == team1 || team3 == team2; team3 = UnityEngine.Random.Range(0, 10))
+        for (team3 = UnityEngine.Random.Range(0, 10); flag_player_no == team3 || team3 == team1 || team3 == team2; team3 = UnityEngine.Random.Range(0, 10))
         {
         }
 
-        for (; flag_player_no == team4 || team4 == team1 || team4 == team2 || team4 == team3; team4 = UnityEngine.Random.Range(0, 10))
+        for (team4 = UnityEngine.Random.Range(0, 10); flag_player_no == team4 || team4 == team1 || team4 == team2 || team4 == team3; team4 = UnityEngine.Random.Range(0, 10))
         {
         }
 
