@@ -20,6 +20,10 @@ public class music : MonoBehaviour {
 			audio.Stop();
 	}
 	
+	public virtual void pauseMusic() {
+		audio.Pause();
+	}
+	
 	public virtual void Main() {
 	}
 }
