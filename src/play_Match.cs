@@ -22,10 +22,6 @@ public class play_Match : MonoBehaviour
         btn = Statuss.Play_quick_match;
     }
 
-    static play_Match()
-    {
-    }
-
     public virtual void Start()
     {
         flag_player_no = PlayerPrefs.GetInt("flag_player_no");
@@ -145,8 +141,7 @@ public class play_Match : MonoBehaviour
 
     public virtual void ActionUp()
     {
-        var action = btn;
-        switch (action)
+        switch (btn)
         {
             case Statuss.Play_quick_match:
                 Loaing_window.active = true;
