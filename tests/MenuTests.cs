@@ -16,7 +16,7 @@ public class MenuTests
         return output.ToString();
     }
 
-    [Theory] // J1, J4, J5, J6
+    [Theory]
     [InlineData("Play_quick_match", "Loading_window shown\nloading level Football_Match 2\nsaved is_match_start=1\n")]
     [InlineData("Play_Qmatch", "Loading_window shown\nsaved is_tournament=0\nsaved is_match_start=1\nloading level Football_Match 2\n")]
     [InlineData("Back", "Loading_window shown\nloading level mainmenu\n")]
@@ -26,7 +26,7 @@ public class MenuTests
         Assert.Equal("Music sound stops\n" + effects, Play("up " + button));
     }
 
-    [Fact] // J2
+    [Fact]
     public void TournamentDrawSavesFourDistinctRandomRivals()
     {
         var zeroLeftOut = false;
@@ -44,14 +44,14 @@ public class MenuTests
         Assert.True(zeroLeftOut);
     }
 
-    [Fact] // J3, J10
+    [Fact]
     public void TournamentMatchPausesTheMusicPlayedAtStart()
     {
         Assert.Equal("saved sound=1\nMusic sound plays\nLoading_window shown\nsaved is_tournament=2\nsaved is_match_start=1\n"
             + "saved levelname=1\nMusic sound pauses\nloading level Football_Match 2\n", Play("set sound 1", "up Play_Tmatch"));
     }
 
-    [Fact] // J7
+    [Fact]
     public void ButtonFeedbackFollowsMouseOrTouch()
     {
         Assert.Equal("saved sound=1\nMusic sound plays\nBack picture selected\nBack sound plays\nBack picture normal\n",
@@ -64,13 +64,13 @@ public class MenuTests
             Play("platform Android", "touch began 10 250", "touch ended 500 500"));
     }
 
-    [Fact] // J8
+    [Fact]
     public void EscapeQuits()
     {
         Assert.Equal("Music sound stops\nquit\n", Play("key Escape"));
     }
 
-    [Theory] // J9
+    [Theory]
     [InlineData("up help_panel", "")]
     [InlineData("key Escape", "quit\n")]
     public void HelpPanelOpensAndClosesResettingItsButton(string close, string quit)
